@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using MainPage;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 public class TrackBarTests
 {
     //== 開啟主視窗並等滑塊畫好(滑塊的點擊範圍在OnPaint裡設定)
