@@ -74,11 +74,12 @@ namespace MainPage
             foreach (string vid in ShareCode.VIDAry)
                 foreach (string pid in ShareCode.PIDAry)
                 {
-                    int count = UpdateFirmware.GetDevNum(Convert.ToInt32(vid, 16), Convert.ToInt32(pid, 16));
+                    int vendorID = Convert.ToInt32(vid, 16), productID = Convert.ToInt32(pid, 16);
+                    int count = UpdateFirmware.GetDevNum(vendorID, productID);
                     if (count > 0)
                     {
-                        VID = Convert.ToInt32(vid, 16);
-                        PID = Convert.ToInt32(pid, 16);
+                        VID = vendorID;
+                        PID = productID;
                     }
                     deviceCount += count;
                 }
