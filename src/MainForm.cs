@@ -102,6 +102,7 @@ namespace MainPage
             UpdateFirmware.LoadSN8FileData(SN8File);
             statusLabel.Text = ShareCode.Updating;
             updateProgressBar.Value = 0;
+            updateButton.Enabled = false;
             startISP = Task.Run(() => UpdateFirmware.StartISP());
             updateTimer.Start();
         }
@@ -115,6 +116,7 @@ namespace MainPage
                 return;
 
             updateTimer.Stop();
+            updateButton.Enabled = true;
             statusLabel.Text = code == 24 ? ShareCode.updatesuccese : ShareCode.FWERRCODE[code];
         }
     }
