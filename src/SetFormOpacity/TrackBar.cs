@@ -145,11 +145,11 @@ namespace SetFormOpacity
             trackerColor1 = darker1;
             trackerColor2 = lighter1;
 
-            tracing = false;
             Point p = e.Location;
 
-            if ((p.X >= 0) && (p.X <= (clientWidth - clientHeight / 2)))
+            if (!tracing && (p.X >= 0) && (p.X <= (clientWidth - clientHeight / 2)))
                 BarValue = p.X;
+            tracing = false;
 
             Invalidate();
         }
