@@ -19,7 +19,7 @@ namespace SetFormOpacity
 
         private bool tracing;
         private Point lUpPoint;
-        private Point mickeyMouse;
+        private Point lastMousePoint;
 
         //== 滑塊顏色
         private Color trackerColor1;
@@ -158,7 +158,7 @@ namespace SetFormOpacity
         private void TrackBar_MouseDown(object sender, MouseEventArgs e)
         {
             //== 记录鼠标的按下位置
-            mickeyMouse = e.Location;
+            lastMousePoint = e.Location;
 
             //== 判断鼠标是否按在了滑块上
             Rectangle r = new Rectangle(lUpPoint.X, lUpPoint.Y, clientHeight / 4, 2 * clientHeight / 3);
@@ -179,12 +179,12 @@ namespace SetFormOpacity
             if ((e.Button == MouseButtons.Left) && tracing)
             {
                 Point p = e.Location;
-                int nTempValue = BarValue + (p.X - mickeyMouse.X);
+                int nTempValue = BarValue + (p.X - lastMousePoint.X);
 
                 if ((nTempValue >= 0) && (nTempValue <= (clientWidth - clientHeight / 2)))
                 {
-                    BarValue += (p.X - mickeyMouse.X);
-                    mickeyMouse.X = p.X;
+                    BarValue += (p.X - lastMousePoint.X);
+                    lastMousePoint.X = p.X;
                 }
                 Invalidate();
             }
